@@ -152,13 +152,15 @@ namespace EventTrigger_ReinitiateCalling
 {
     public class Service1 : IService1
     {
+        static readonly string ApiBaseUrl = System.Configuration.ConfigurationManager.AppSettings["ApiBaseUrl"] ?? "https://apimuat.insurer.example";
+
         public Message Activ_Fit(System.IO.Stream Req1)
         {
             // Only this operation passes the caller's Accept header through to the backend; a
             // request without one yields null here, and callApi1 then sets a null Accept on the
             // outgoing request.
             string type = WebOperationContext.Current.IncomingRequest.Headers["Accept"];
-            string url = "https://apimuat.insurer.example/Retail_NB/activefit";
+            string url = ApiBaseUrl + "/Retail_NB/activefit";
             string responseXML = "";
             // The body is read as UTF-8 text and forwarded unchanged, so no JSON validation
             // happens here; an empty body is forwarded as a zero-length POST.
@@ -173,7 +175,7 @@ namespace EventTrigger_ReinitiateCalling
         }
         public Message ActiveCare(System.IO.Stream Req1)
         {
-            string url = "https://apimuat.insurer.example/Retail_NB/activecare";
+            string url = ApiBaseUrl + "/Retail_NB/activecare";
             string responseXML = "";
             System.IO.StreamReader strreqbody = new System.IO.StreamReader(Req1);
             string request_data_whole = strreqbody.ReadToEnd();
@@ -186,7 +188,7 @@ namespace EventTrigger_ReinitiateCalling
 
         public Message Endorsement(System.IO.Stream Req1)
         {
-            string url = "https://apimuat.insurer.example/policy-endorsement/endorsement";
+            string url = ApiBaseUrl + "/policy-endorsement/endorsement";
             string responseXML = "";
             System.IO.StreamReader strreqbody = new System.IO.StreamReader(Req1);
             string request_data_whole = strreqbody.ReadToEnd();
@@ -197,7 +199,7 @@ namespace EventTrigger_ReinitiateCalling
 
         public Message FQ_ActiveAssure(System.IO.Stream Req1)
         {
-            string url = "https://apimuat.insurer.example/Retail_NB/activeassure";
+            string url = ApiBaseUrl + "/Retail_NB/activeassure";
             string responseXML = "";
             System.IO.StreamReader strreqbody = new System.IO.StreamReader(Req1);
             string request_data_whole = strreqbody.ReadToEnd();
@@ -208,7 +210,7 @@ namespace EventTrigger_ReinitiateCalling
 
         public Message GenericPaymentStatus(System.IO.Stream Req1)
         {
-            string url = "https://apimuat.insurer.example/policy-groupnb/GenericPaymentStatus";
+            string url = ApiBaseUrl + "/policy-groupnb/GenericPaymentStatus";
             string responseXML = "";
             System.IO.StreamReader strreqbody = new System.IO.StreamReader(Req1);
             string request_data_whole = strreqbody.ReadToEnd();
@@ -219,7 +221,7 @@ namespace EventTrigger_ReinitiateCalling
 
         public Message GFB(System.IO.Stream Req1)
         {
-            string url = "https://apimuat.insurer.example/policy-groupnb/GFB";
+            string url = ApiBaseUrl + "/policy-groupnb/GFB";
             string responseXML = "";
             System.IO.StreamReader strreqbody = new System.IO.StreamReader(Req1);
             string request_data_whole = strreqbody.ReadToEnd();
@@ -230,7 +232,7 @@ namespace EventTrigger_ReinitiateCalling
 
         public Message GHI(System.IO.Stream Req1)
         {
-            string url = "https://apimuat.insurer.example/policy-groupnb/GHI";
+            string url = ApiBaseUrl + "/policy-groupnb/GHI";
             string responseXML = "";
             System.IO.StreamReader strreqbody = new System.IO.StreamReader(Req1);
             string request_data_whole = strreqbody.ReadToEnd();
@@ -241,7 +243,7 @@ namespace EventTrigger_ReinitiateCalling
 
         public Message GroupProtect(System.IO.Stream Req1)
         {
-            string url = "https://apimuat.insurer.example/policy-groupnb/GroupProtect";
+            string url = ApiBaseUrl + "/policy-groupnb/GroupProtect";
             string responseXML = "";
             System.IO.StreamReader strreqbody = new System.IO.StreamReader(Req1);
             string request_data_whole = strreqbody.ReadToEnd();
@@ -252,7 +254,7 @@ namespace EventTrigger_ReinitiateCalling
 
         public Message SuperHealthTopUp(System.IO.Stream Req1)
         {
-            string url = "https://apimuat.insurer.example/Retail_NB/superhealthtopup";
+            string url = ApiBaseUrl + "/Retail_NB/superhealthtopup";
             string responseXML = "";
             System.IO.StreamReader strreqbody = new System.IO.StreamReader(Req1);
             string request_data_whole = strreqbody.ReadToEnd();
