@@ -170,8 +170,7 @@ namespace EventTrigger_ReinitiateCalling
             // The reply is always labelled as UTF-8 JSON, even when responseXML holds an exception
             // message rather than a backend body, so callers cannot tell success from failure by
             // content type.
-            Message rm = WebOperationContext.Current.CreateTextResponse(responseXML, "application/json; charset=utf-8", Encoding.UTF8);
-            return rm;
+            return WebOperationContext.Current.CreateTextResponse(responseXML, "application/json; charset=utf-8", Encoding.UTF8);
         }
         public Message ActiveCare(System.IO.Stream Req1)
         {
@@ -182,8 +181,7 @@ namespace EventTrigger_ReinitiateCalling
             // The bool result is ignored: a backend error body or a local exception message is
             // returned to the caller in the same way as a successful reply.
             callApi(url, request_data_whole, ref responseXML);
-            Message rm = WebOperationContext.Current.CreateTextResponse(responseXML, "application/json; charset=utf-8", Encoding.UTF8);
-            return rm;
+            return WebOperationContext.Current.CreateTextResponse(responseXML, "application/json; charset=utf-8", Encoding.UTF8);
         }
 
         public Message Endorsement(System.IO.Stream Req1)
@@ -193,8 +191,7 @@ namespace EventTrigger_ReinitiateCalling
             System.IO.StreamReader strreqbody = new System.IO.StreamReader(Req1);
             string request_data_whole = strreqbody.ReadToEnd();
             callApi(url, request_data_whole, ref responseXML);
-            Message rm = WebOperationContext.Current.CreateTextResponse(responseXML, "application/json; charset=utf-8", Encoding.UTF8);
-            return rm;
+            return WebOperationContext.Current.CreateTextResponse(responseXML, "application/json; charset=utf-8", Encoding.UTF8);
         }
 
         public Message FQ_ActiveAssure(System.IO.Stream Req1)
@@ -204,8 +201,7 @@ namespace EventTrigger_ReinitiateCalling
             System.IO.StreamReader strreqbody = new System.IO.StreamReader(Req1);
             string request_data_whole = strreqbody.ReadToEnd();
             callApi(url, request_data_whole, ref responseXML);
-            Message rm = WebOperationContext.Current.CreateTextResponse(responseXML, "application/json; charset=utf-8", Encoding.UTF8);
-            return rm;
+            return WebOperationContext.Current.CreateTextResponse(responseXML, "application/json; charset=utf-8", Encoding.UTF8);
         }
 
         public Message GenericPaymentStatus(System.IO.Stream Req1)
@@ -215,8 +211,7 @@ namespace EventTrigger_ReinitiateCalling
             System.IO.StreamReader strreqbody = new System.IO.StreamReader(Req1);
             string request_data_whole = strreqbody.ReadToEnd();
             callApi(url, request_data_whole, ref responseXML);
-            Message rm = WebOperationContext.Current.CreateTextResponse(responseXML, "application/json; charset=utf-8", Encoding.UTF8);
-            return rm;
+            return WebOperationContext.Current.CreateTextResponse(responseXML, "application/json; charset=utf-8", Encoding.UTF8);
         }
 
         public Message GFB(System.IO.Stream Req1)
@@ -226,8 +221,7 @@ namespace EventTrigger_ReinitiateCalling
             System.IO.StreamReader strreqbody = new System.IO.StreamReader(Req1);
             string request_data_whole = strreqbody.ReadToEnd();
             callApi(url, request_data_whole, ref responseXML);
-            Message rm = WebOperationContext.Current.CreateTextResponse(responseXML, "application/json; charset=utf-8", Encoding.UTF8);
-            return rm;
+            return WebOperationContext.Current.CreateTextResponse(responseXML, "application/json; charset=utf-8", Encoding.UTF8);
         }
 
         public Message GHI(System.IO.Stream Req1)
@@ -237,8 +231,7 @@ namespace EventTrigger_ReinitiateCalling
             System.IO.StreamReader strreqbody = new System.IO.StreamReader(Req1);
             string request_data_whole = strreqbody.ReadToEnd();
             callApi(url, request_data_whole, ref responseXML);
-            Message rm = WebOperationContext.Current.CreateTextResponse(responseXML, "application/json; charset=utf-8", Encoding.UTF8);
-            return rm;
+            return WebOperationContext.Current.CreateTextResponse(responseXML, "application/json; charset=utf-8", Encoding.UTF8);
         }
 
         public Message GroupProtect(System.IO.Stream Req1)
@@ -248,8 +241,7 @@ namespace EventTrigger_ReinitiateCalling
             System.IO.StreamReader strreqbody = new System.IO.StreamReader(Req1);
             string request_data_whole = strreqbody.ReadToEnd();
             callApi(url, request_data_whole, ref responseXML);
-            Message rm = WebOperationContext.Current.CreateTextResponse(responseXML, "application/json; charset=utf-8", Encoding.UTF8);
-            return rm;
+            return WebOperationContext.Current.CreateTextResponse(responseXML, "application/json; charset=utf-8", Encoding.UTF8);
         }
 
         public Message SuperHealthTopUp(System.IO.Stream Req1)
@@ -259,8 +251,7 @@ namespace EventTrigger_ReinitiateCalling
             System.IO.StreamReader strreqbody = new System.IO.StreamReader(Req1);
             string request_data_whole = strreqbody.ReadToEnd();
             callApi(url, request_data_whole, ref responseXML);
-            Message rm = WebOperationContext.Current.CreateTextResponse(responseXML, "application/json; charset=utf-8", Encoding.UTF8);
-            return rm;
+            return WebOperationContext.Current.CreateTextResponse(responseXML, "application/json; charset=utf-8", Encoding.UTF8);
         }
 
         /// <summary>
@@ -283,11 +274,10 @@ namespace EventTrigger_ReinitiateCalling
                 httpRequest.Proxy = null;
                 httpRequest.ProtocolVersion = HttpVersion.Version11;
                 httpRequest.ContentType = "application/json";
-                string requestString = requestXML;
                 // ContentLength must be the UTF-8 byte count, not the string length. For example,
                 // "é" is 1 char but 2 bytes; a mismatch makes the write below throw or truncate
                 // the body.
-                httpRequest.ContentLength = Encoding.UTF8.GetByteCount(requestString);
+                httpRequest.ContentLength = Encoding.UTF8.GetByteCount(requestXML);
                 // 300000 ms is 5 minutes. This applies to GetRequestStream and GetResponse, not to
                 // reading the response body.
                 httpRequest.Timeout = 300000;
@@ -297,17 +287,16 @@ namespace EventTrigger_ReinitiateCalling
                     { return false; }
                     // Must use the same encoding as the ContentLength count above, or the byte
                     // totals disagree.
-                    byte[] bytes = Encoding.UTF8.GetBytes(requestString);
+                    byte[] bytes = Encoding.UTF8.GetBytes(requestXML);
                     stream.Write(bytes, 0, bytes.Length);
                 }
 
                 // GetResponse throws WebException for 4xx/5xx, so non-success replies are handled
                 // only in the catch block below.
-                using (HttpWebResponse httpResponse = (HttpWebResponse)httpRequest.GetResponse())
+                using (WebResponse httpResponse = httpRequest.GetResponse())
                 using (StreamReader reader = new StreamReader(httpResponse.GetResponseStream(), System.Text.Encoding.UTF8))
                 {
-                    string responseText = reader.ReadToEnd();
-                    responseXML = responseText;
+                    responseXML = reader.ReadToEnd();
                 }
                 return true;
             }
@@ -320,8 +309,7 @@ namespace EventTrigger_ReinitiateCalling
                 {
                     using (StreamReader reader = new StreamReader(ex.Response.GetResponseStream(), System.Text.Encoding.UTF8))
                     {
-                        string responseText = reader.ReadToEnd();
-                        responseXML = responseText;
+                        responseXML = reader.ReadToEnd();
                     }
                 }
                 else
@@ -359,8 +347,7 @@ namespace EventTrigger_ReinitiateCalling
                 // Setting Accept to null clears the header rather than throwing, so a missing
                 // incoming Accept sends none.
                 httpRequest.Accept = acceptHeader;
-                string requestString = requestXML;
-                httpRequest.ContentLength = Encoding.UTF8.GetByteCount(requestString);
+                httpRequest.ContentLength = Encoding.UTF8.GetByteCount(requestXML);
                 httpRequest.Timeout = 300000;
 
 
@@ -368,15 +355,14 @@ namespace EventTrigger_ReinitiateCalling
                 {
                     if (stream == null)
                     { return false; }
-                    byte[] bytes = Encoding.UTF8.GetBytes(requestString);
+                    byte[] bytes = Encoding.UTF8.GetBytes(requestXML);
                     stream.Write(bytes, 0, bytes.Length);
                 }
 
-                using (HttpWebResponse httpResponse = (HttpWebResponse)httpRequest.GetResponse())
+                using (WebResponse httpResponse = httpRequest.GetResponse())
                 using (StreamReader reader = new StreamReader(httpResponse.GetResponseStream(), System.Text.Encoding.UTF8))
                 {
-                    string responseText = reader.ReadToEnd();
-                    responseXML = responseText;
+                    responseXML = reader.ReadToEnd();
                 }
                 return true;
             }
@@ -386,8 +372,7 @@ namespace EventTrigger_ReinitiateCalling
                 {
                     using (StreamReader reader = new StreamReader(ex.Response.GetResponseStream(), System.Text.Encoding.UTF8))
                     {
-                        string responseText = reader.ReadToEnd();
-                        responseXML = responseText;
+                        responseXML = reader.ReadToEnd();
                     }
                 }
                 else
