@@ -157,8 +157,8 @@ namespace EventTrigger_ReinitiateCalling
         public Message Activ_Fit(System.IO.Stream Req1)
         {
             // Only this operation passes the caller's Accept header through to the backend; a
-            // request without one yields null here, and callApi1 then sets a null Accept on the
-            // outgoing request.
+            // request without one yields null here, and callApiWithAccept then sets a null Accept on
+            // the outgoing request.
             string type = WebOperationContext.Current.IncomingRequest.Headers["Accept"];
             string url = ApiBaseUrl + "/Retail_NB/activefit";
             string responseXML = "";
@@ -166,7 +166,7 @@ namespace EventTrigger_ReinitiateCalling
             // happens here; an empty body is forwarded as a zero-length POST.
             System.IO.StreamReader strreqbody = new System.IO.StreamReader(Req1);
             string request_data_whole = strreqbody.ReadToEnd();
-            callApi1(url, request_data_whole, ref responseXML, type);
+            callApiWithAccept(url, request_data_whole, ref responseXML, type);
             // The reply is always labelled as UTF-8 JSON, even when responseXML holds an exception
             // message rather than a backend body, so callers cannot tell success from failure by
             // content type.
@@ -333,7 +333,7 @@ namespace EventTrigger_ReinitiateCalling
         /// Same as callApi, except it also sets the outgoing Accept header from acceptHeader. Keep
         /// the two in step when changing either.
         /// </summary>
-        public static bool callApi1(string url, string requestXML, ref string responseXML, string acceptHeader)
+        public static bool callApiWithAccept(string url, string requestXML, ref string responseXML, string acceptHeader)
         {
             System.Net.ServicePointManager.SecurityProtocol = System.Net.SecurityProtocolType.Tls12;
 
